@@ -406,12 +406,12 @@ namespace CymeLio
 
             if (DeviceList.AutoRename == "true")
             {
-                destName = String.Format(DeviceList.DefaultPath + "\\{0}_{1}{2}", orderID, photoNo, Path.GetExtension(filename));
+                destName = String.Format(DeviceList.DefaultPath + Path.DirectorySeparatorChar + "{0}_{1}{2}", orderID, photoNo, Path.GetExtension(filename));
                 photoNo++;
                 int count = 1;
                 while (File.Exists(destName))
                 {
-                    destName = String.Format(DeviceList.DefaultPath + "\\{0}_{1}({2}){3}", orderID, photoNo, count,Path.GetExtension(filename));
+                    destName = String.Format(DeviceList.DefaultPath + Path.DirectorySeparatorChar + "{0}_{1}({2}){3}", orderID, photoNo, count,Path.GetExtension(filename));
                     count++;
                 }
             }
@@ -422,7 +422,7 @@ namespace CymeLio
                 }
                 else
                 {
-                    destName = GetSaveFolder() + "\\" + filename;
+                    destName = GetSaveFolder() + Path.DirectorySeparatorChar + filename;
                 }
                 
             }

@@ -125,7 +125,7 @@ namespace CymeLio
 
         private String GetAppDataPath()
         {
-            return Environment.ExpandEnvironmentVariables("%AppData%\\CymeLio");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CymeLio");
 
 
         }

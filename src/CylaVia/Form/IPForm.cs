@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Forms;
+
+namespace CymeLio
+{
+    public partial class IPForm : Form
+    {
+        public IPForm()
+        {
+            InitializeComponent();
+        }
+
+        public string IP
+        {
+            get { return textBoxIP.Text.Trim(); }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (IP == "")
+            {
+                MessageBox.Show(Lauguage.getResource().GetString("IPForm_Empty"));
+                return;
+            }
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
