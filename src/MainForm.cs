@@ -30,6 +30,8 @@ namespace CymeLio
 			Lauguage.getResource();
 			ServicePointManager.DefaultConnectionLimit = 1500;
 			Program.SetTrace();
+			// Mono's HttpWebRequest waits on work posted to this context: with it, IPScan from the UI thread stalls.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Application.Run(new MainForm());

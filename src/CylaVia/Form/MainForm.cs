@@ -32,12 +32,12 @@ namespace CymeLio
             {
                 return;
             }
-            devList.IPScan(f.IPRange);
-            SetMsgVisible(true);
             if (devList.OnDiscover == null)
             {
                 devList.OnDiscover = new EventHandler(OnDiscover);
             }
+            devList.IPScan(f.IPRange);
+            SetMsgVisible(true);
         }
 
         void OnDownload(object sender, EventArgs args)
