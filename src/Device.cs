@@ -441,6 +441,7 @@ namespace CymeLio
             op.Reconnection = true;
             op.ReconnectionDelay = 500;
             op.ReconnectionAttempts = 1000;
+            op.AutoConnect = false;
 
             if (socket == null)
             {
@@ -629,6 +630,7 @@ namespace CymeLio
 
             );
 
+            socket.Connect();
         }
 
         public void GetCamera()

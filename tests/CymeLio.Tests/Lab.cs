@@ -35,7 +35,7 @@ namespace CymeLio.Tests
             {
                 lock (lines)
                 {
-                    lines.Add(e.Data ?? "");
+                    lines.Add(e.Data ?? ""); File.AppendAllText("/tmp/box-" + ip + ".log", e.Data + "\n");
                 }
             };
             process.BeginOutputReadLine();
@@ -76,6 +76,7 @@ namespace CymeLio.Tests
     // The main window as Program.Main runs it, on the one UI thread of the test run.
     public sealed class Lab : IDisposable
     {
+        private static Exception uiError;
         private static readonly Control ui = StartUiThread();
         public readonly MainForm Form;
 
@@ -129,6 +130,7 @@ namespace CymeLio.Tests
             Thread thread = new Thread(() =>
             {
                 WindowsFormsSynchronizationContext.AutoInstall = false;
+                Application.ThreadException += (s, e) => uiError = e.Exception;
                 control = new Control();
                 IntPtr handle = control.Handle;
                 ready.Set();
@@ -171,12 +173,12 @@ namespace CymeLio.Tests
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cymelio-" + Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        public static void WaitFor(Func<bool> done, int seconds = 20)
+        public static void WaitFor(Func<bool> done, int seconds = 20, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done())
             {
-                Assert.True(DateTime.Now < end, "timed out waiting");
+                Assert.True(DateTime.Now < end, "timed out waiting at line " + line + "; on the UI thread: " + uiError);
                 Thread.Sleep(100);
             }
         }
@@ -215,8 +217,22 @@ namespace CymeLio.Tests
             {
                 Table.ClearSelection();
                 Table.Rows[row].Selected = true;
-                Table.ContextMenuStrip.Items.Find(item, true)[0].PerformClick();
+                ToolStripMenuItem filter = (ToolStripMenuItem)Table.ContextMenuStrip.Items["filterMenuItem"];
+                (Table.ContextMenuStrip.Items[item] ?? filter.DropDownItems[item]).PerformClick();
             }));
+        }
+
+        // Clicks a button cell of the table, as the mouse would.
+        public void ClickCell(int row, int column)
+        {
+            WaitFor(() => Ui(() => Table.RowCount > row));
+            ui.BeginInvoke((Action)(() => typeof(Table).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Table, new object[] { new DataGridViewCellEventArgs(column, row) })));
+        }
+
+        public string Status
+        {
+            get { return ((StatusStrip)Find("statusStrip1")).Items[0].Text; }
         }
 
         // Waits for a dialog of type T (a message box: "MessageBoxForm"), then acts on it on the UI thread.
@@ -241,7 +257,10 @@ namespace CymeLio.Tests
         {
             Ui(() =>
             {
-                Form.Close();
+                foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToArray())
+                {
+                    open.Close();
+                }
                 Form.Dispose();
             });
         }

@@ -24,7 +24,7 @@ namespace CymeLio.Tests
                     Assert.Equal("Cam-1", lab.Cell(0, 0));
                     Assert.Equal("127.0.1.1", lab.Cell(0, 5));
                     Assert.Equal(4, lab.Devices.DownloadDelay);
-                    Assert.Equal("1 devices", ((StatusStrip)lab.Find("statusStrip1")).Items[0].Text);
+                    Assert.Equal("1 devices", lab.Status);
                 }
             }
         }
@@ -37,13 +37,15 @@ namespace CymeLio.Tests
             using (Lab lab = new Lab())
             {
                 lab.Click("buttonScan");
+                Lab.Answer<IPRangeForm>(f => Lab.Child<Button>(f, "buttonOK").PerformClick());
+                Lab.AnswerMessage(DialogResult.OK);
                 Lab.Answer<IPRangeForm>(f =>
                 {
                     Lab.Child<TextBox>(f, "textBoxRange").Text = "127.0.2.*";
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
                 Lab.WaitFor(() => lab.Rows.Count == 2);
-                Assert.Equal("2 devices", ((StatusStrip)lab.Find("statusStrip1")).Items[0].Text);
+                Assert.Equal("2 devices", lab.Status);
                 string list = File.ReadAllText(Lab.ListFile);
                 Assert.Contains("127.0.2.1", list);
                 Assert.Contains("127.0.2.7", list);
@@ -64,6 +66,44 @@ namespace CymeLio.Tests
                 });
                 Lab.WaitFor(() => lab.Rows.Count == 1 && lab.Cell(0, 0) == "Cam-3");
                 Assert.Contains("127.0.3.1", File.ReadAllText(Lab.ListFile));
+            }
+        }
+    
+        [Fact]
+        public void Delete_RemovesTheBoxOnlyAfterYes()
+        {
+            using (Box box = new Box("127.0.4.1", "Cam-4"))
+            {
+                Lab.Save(box);
+                using (Lab lab = new Lab())
+                {
+                    Lab.WaitFor(() => lab.Rows.Count == 1);
+                    lab.Menu(0, "deleteToolStripMenuItem");
+                    Lab.AnswerMessage(DialogResult.No);
+                    Lab.WaitFor(() => Lab.Ui(() => Application.OpenForms.Count) == 1);
+                    Assert.Single(lab.Rows);
+                    lab.Menu(0, "deleteToolStripMenuItem");
+                    Lab.AnswerMessage(DialogResult.Yes);
+                    Lab.WaitFor(() => lab.Rows.Count == 0);
+                    Assert.Equal("0 devices", lab.Status);
+                    Assert.Equal("", File.ReadAllText(Lab.ListFile));
+                }
+            }
+        }
+
+        [Fact]
+        public void About_ShowsProductAndVersion()
+        {
+            using (Lab lab = new Lab())
+            {
+                string shown = null;
+                lab.Click("button3");
+                Lab.Answer<AboutForm>(f =>
+                {
+                    shown = Lab.Child<Label>(f, "labelProduct").Text;
+                    Lab.Child<Button>(f, "buttonOK").PerformClick();
+                });
+                Assert.StartsWith("CymeLio 1.0.0", shown);
             }
         }
     }
