@@ -79,7 +79,7 @@ namespace CymeLio.Tests
                         Lab.Child<NumericUpDown>(f, "numericDelay").Value = 3;
                         Lab.Child<NumericUpDown>(f, "numericMaxDownload").Value = 2;
                         Lab.Child<CheckBox>(f, "checkBoxAutoRename").Checked = true;
-                        Lab.Child<Button>(f, "buttonResetNo").PerformClick();
+                        f.BeginInvoke((MethodInvoker)Lab.Child<Button>(f, "buttonResetNo").PerformClick);
                     });
                     Lab.AnswerMessage(DialogResult.OK);
                     Lab.WaitFor(() => lab.Cell(0, 9) == "1");

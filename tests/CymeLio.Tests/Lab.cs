@@ -35,7 +35,7 @@ namespace CymeLio.Tests
             {
                 lock (lines)
                 {
-                    lines.Add(e.Data ?? ""); File.AppendAllText("/tmp/box-" + ip + ".log", e.Data + "\n");
+                    lines.Add(e.Data ?? "");
                 }
             };
             process.BeginOutputReadLine();
@@ -263,6 +263,11 @@ namespace CymeLio.Tests
                 }
                 Form.Dispose();
             });
+            // The program's process would end here: the sockets of its boxes end with it.
+            foreach (Device dev in Devices.deviceList)
+            {
+                ((Quobject.SocketIoClientDotNet.Client.Socket)typeof(Device).GetField("socket", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dev)).Close();
+            }
         }
     }
 }

@@ -37,7 +37,7 @@ namespace CymeLio.Tests
             using (Lab lab = new Lab())
             {
                 lab.Click("buttonScan");
-                Lab.Answer<IPRangeForm>(f => Lab.Child<Button>(f, "buttonOK").PerformClick());
+                Lab.Answer<IPRangeForm>(f => f.BeginInvoke((MethodInvoker)Lab.Child<Button>(f, "buttonOK").PerformClick));
                 Lab.AnswerMessage(DialogResult.OK);
                 Lab.Answer<IPRangeForm>(f =>
                 {

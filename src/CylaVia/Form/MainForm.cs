@@ -352,7 +352,8 @@ namespace CymeLio
                 {
                     if (Directory.Exists(dev.GetSaveFolder()))
                     {
-                        Process.Start(dev.GetSaveFolder());
+                        // Mono opens no folder by itself: xdg-open, the desktop's file manager, does.
+                        Process.Start(Type.GetType("Mono.Runtime") == null ? new ProcessStartInfo(dev.GetSaveFolder()) : new ProcessStartInfo("xdg-open", "\"" + dev.GetSaveFolder() + "\""));
                         row.Cells[4].Data = 0;
                         e.Cell.Text = Lauguage.getResource().GetString("MainForm_Open");
                         return;
