@@ -159,7 +159,7 @@ function takePicture() {
 const udp = dgram.createSocket({ type: 'udp4', reuseAddr: true });
 udp.on('message', (msg, from) => {
   log(`take picture (UDP from ${from.address})`);
-  takePicture();
+  setTimeout(takePicture, 500); // the camera takes a moment to shoot and store the files
 });
 udp.bind(41234, '0.0.0.0');
 
