@@ -103,7 +103,7 @@ namespace CymeLio.Tests
                     shown = Lab.Child<Label>(f, "labelProduct").Text;
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
-                Assert.StartsWith("CymeLio 1.0.0", shown);
+                Assert.Equal("CymeLio 1.0.0", shown);
             }
         }
     }

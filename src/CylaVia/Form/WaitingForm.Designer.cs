@@ -50,6 +50,7 @@ namespace CymeLio
             // 
             // WaitingForm
             // 
+            this.AcceptButton = this.buttonClose;
             this.ClientSize = new System.Drawing.Size(324, 191);
             this.ControlBox = false;
             this.Controls.Add(this.labelProcessing);
