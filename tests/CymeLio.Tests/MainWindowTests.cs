@@ -41,7 +41,7 @@ namespace CymeLio.Tests
                 Lab.AnswerMessage(DialogResult.OK);
                 Lab.Answer<IPRangeForm>(f =>
                 {
-                    Lab.Child<TextBox>(f, "textBoxRange").Text = "127.0.2.*";
+                    Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.2.*";
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
                 Lab.WaitFor(() => lab.Rows.Count == 2);

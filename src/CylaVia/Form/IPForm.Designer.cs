@@ -56,7 +56,7 @@ namespace CymeLio
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label labelIP;
+        protected System.Windows.Forms.Label labelIP;
         private System.Windows.Forms.TextBox textBoxIP;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;

@@ -19,7 +19,7 @@ namespace CymeLio
         {
             if (IP == "")
             {
-                MessageBox.Show(Lauguage.getResource().GetString("IPForm_Empty"));
+                MessageBox.Show(Lauguage.getResource().GetString(Name + "_Empty"));
                 return;
             }
             DialogResult = DialogResult.OK;

@@ -1,9 +1,6 @@
-using System;
-using System.Windows.Forms;
-
 namespace CymeLio
 {
-    public partial class IPRangeForm : Form
+    public partial class IPRangeForm : IPForm
     {
         public IPRangeForm()
         {
@@ -12,17 +9,7 @@ namespace CymeLio
 
         public string IPRange
         {
-            get { return textBoxRange.Text.Trim(); }
-        }
-
-        private void buttonOK_Click(object sender, EventArgs e)
-        {
-            if (IPRange == "")
-            {
-                MessageBox.Show(Lauguage.getResource().GetString("IPRangeForm_Empty"));
-                return;
-            }
-            DialogResult = DialogResult.OK;
+            get { return IP; }
         }
     }
 }
