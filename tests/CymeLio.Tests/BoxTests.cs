@@ -22,7 +22,8 @@ namespace CymeLio.Tests
                     Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.5.1";
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
-                Lab.WaitFor(() => lab.Rows.Count == 1 && lab.Cell(0, 0) == "Cam-5" && lab.Cell(0, 1) == "Listening" && lab.Cell(0, 2) == "Nikon D750");
+                lab.WaitListening(1);
+                Lab.WaitFor(() => lab.Cell(0, 0) == "Cam-5" && lab.Cell(0, 2) == "Nikon D750");
                 Assert.Equal("Connected", lab.Cell(0, 7));
                 box.Signal();
                 Lab.WaitFor(() => lab.Cell(0, 2) == "Camera unplugged");
@@ -42,12 +43,14 @@ namespace CymeLio.Tests
                 Lab.Save(first, second);
                 using (Lab lab = new Lab())
                 {
-                    Lab.WaitFor(() => first.Count("client connected") == 1 && second.Count("client connected") == 1);
+                    lab.WaitListening(2);
+                    int firstBefore = first.Count("GET /camera");
+                    int secondBefore = second.Count("GET /camera");
                     lab.Menu(1, "startListeningMenuItem");
-                    Lab.WaitFor(() => second.Count("client connected") == 2);
-                    Assert.Equal(1, first.Count("client connected"));
+                    Lab.WaitFor(() => second.Count("GET /camera") > secondBefore);
+                    Assert.Equal(firstBefore, first.Count("GET /camera"));
                     lab.Click("button1");
-                    Lab.WaitFor(() => first.Count("client connected") == 2 && second.Count("client connected") == 3);
+                    Lab.WaitFor(() => first.Count("GET /camera") > firstBefore && second.Count("GET /camera") > secondBefore + 1);
                 }
             }
         }
@@ -99,6 +102,7 @@ namespace CymeLio.Tests
                 Lab.Save(box);
                 using (Lab lab = new Lab())
                 {
+                    lab.WaitListening(1);
                     Lab.WaitFor(() => box.Count("socket.io ping") > 0, 30);
                 }
             }

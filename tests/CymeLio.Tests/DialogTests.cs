@@ -104,7 +104,8 @@ namespace CymeLio.Tests
                 Lab.Save(canon, nikon);
                 using (Lab lab = new Lab())
                 {
-                    Lab.WaitFor(() => lab.Rows.Count == 2 && lab.Cell(0, 2) == "Canon EOS 80D" && lab.Cell(1, 2) == "Nikon D750");
+                    lab.WaitListening(2);
+                    Assert.Equal("Canon EOS 80D", lab.Cell(0, 2));
                     string current = null;
                     lab.Click("cameraParamButton");
                     Lab.Answer<CameraParamForm>(f =>

@@ -18,11 +18,6 @@ namespace CymeLio.Tests
             return File.Exists(Path.Combine(folder, name));
         }
 
-        private static void WaitListening(Lab lab, int rows)
-        {
-            Lab.WaitFor(() => lab.Rows.Count == rows && lab.Rows.TrueForAll(r => r.Cells[1].Text == "Listening"));
-        }
-
         [Fact]
         public void Connect_DownloadsNewImagesIntoTheBoxFolder()
         {
@@ -52,7 +47,7 @@ namespace CymeLio.Tests
                 Lab.DeviceKey("Cam-6r").SetValue("photono", 3);
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 1);
+                    lab.WaitListening(1);
                     lab.Click("button2");
                     Lab.WaitFor(() => Received(folder, "7_3.JPG") && Received(folder, "7_4.CR2"));
                     Lab.WaitFor(() => (int)Lab.DeviceKey("Cam-6r").GetValue("photono") == 5);
@@ -69,7 +64,7 @@ namespace CymeLio.Tests
                 Lab.Save(first, second);
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 2);
+                    lab.WaitListening(2);
                     lab.Click("button2");
                     foreach (Box box in new[] { first, second })
                     {
@@ -88,7 +83,7 @@ namespace CymeLio.Tests
                 Registry.CurrentUser.CreateSubKey("Software\\CymeLio\\CymeLio").SetValue("needdownload", "False");
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 1);
+                    lab.WaitListening(1);
                     lab.Click("button2");
                     Lab.WaitFor(() => box.Count("file_added") == 2);
                     Thread.Sleep(4000);
@@ -130,7 +125,7 @@ namespace CymeLio.Tests
                 }
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, cases.Length);
+                    lab.WaitListening(cases.Length);
                     lab.Click("button2");
                     for (int i = 0; i < cases.Length; i++)
                     {
@@ -154,7 +149,7 @@ namespace CymeLio.Tests
                 string folder = Lab.NewFolder();
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 1);
+                    lab.WaitListening(1);
                     lab.Menu(0, "downloadFolderMenuItem");
                     string shown = null;
                     Lab.Answer<DownloadFolderForm>(f =>
@@ -184,7 +179,7 @@ namespace CymeLio.Tests
                 Lab.Save(jpg, raw);
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 2);
+                    lab.WaitListening(2);
                     lab.Menu(0, "onlyJPGMenuItem");
                     lab.Menu(1, "onlyRawMenuItem");
                     Lab.WaitFor(() => (string)Lab.DeviceKey("Cam-11j").GetValue("transmit") == "onlyjpg"
@@ -206,7 +201,7 @@ namespace CymeLio.Tests
                 Lab.Save(box);
                 using (Lab lab = new Lab())
                 {
-                    WaitListening(lab, 1);
+                    lab.WaitListening(1);
                     lab.Click("button2");
                     Lab.WaitFor(() => lab.Cell(0, 4) == "Open (2)");
                     lab.ClickCell(0, 4);

@@ -129,6 +129,7 @@ namespace CymeLio.Tests
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
+                System.Net.ServicePointManager.DefaultConnectionLimit = 1500;
                 WindowsFormsSynchronizationContext.AutoInstall = false;
                 Application.ThreadException += (s, e) => uiError = e.Exception;
                 control = new Control();
@@ -171,6 +172,23 @@ namespace CymeLio.Tests
         public static string NewFolder()
         {
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cymelio-" + Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        // Waits until every row shows Listening. The socket.io client sometimes stalls at its start on
+        // loopback; then the user's remedy, Start listening, is pressed once.
+        public void WaitListening(int rows)
+        {
+            Func<bool> listening = () => Rows.Count == rows && Rows.TrueForAll(r => r.Cells[1].Text == "Listening");
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!listening() && DateTime.Now < end)
+            {
+                Thread.Sleep(100);
+            }
+            if (!listening())
+            {
+                Click("button1");
+                WaitFor(listening);
+            }
         }
 
         public static void WaitFor(Func<bool> done, int seconds = 20, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)

@@ -64,7 +64,8 @@ namespace CymeLio.Tests
                     Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.3.1";
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
-                Lab.WaitFor(() => lab.Rows.Count == 1 && lab.Cell(0, 0) == "Cam-3");
+                lab.WaitListening(1);
+                Lab.WaitFor(() => lab.Cell(0, 0) == "Cam-3");
                 Assert.Contains("127.0.3.1", File.ReadAllText(Lab.ListFile));
             }
         }
