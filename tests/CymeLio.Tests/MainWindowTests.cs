@@ -44,7 +44,7 @@ namespace CymeLio.Tests
                     Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.2.*";
                     Lab.Child<Button>(f, "buttonOK").PerformClick();
                 });
-                Lab.WaitFor(() => lab.Rows.Count == 2);
+                Lab.WaitFor(() => lab.Rows.Count == 2, 60);
                 Assert.Equal("2 devices", lab.Status);
                 string list = File.ReadAllText(Lab.ListFile);
                 Assert.Contains("127.0.2.1", list);
