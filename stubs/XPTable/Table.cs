@@ -1,6 +1,7 @@
 // Stand-in for XPTable's Table control (not served by NuGet here), drawn by a WinForms DataGridView.
 // Cells change from socket threads, so the grid is never touched from them: a timer on the
-// window's own thread copies the model (rows, texts, tooltips) into the grid.
+// window's own thread copies the model (rows, texts, tooltips) into the grid. Cell tooltips are shown
+// with a WinForms ToolTip, as Mono's DataGridView shows none.
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ namespace XPTable.Models
     public class Table : DataGridView
     {
         private readonly Timer syncTimer = new Timer();
+        private readonly ToolTip toolTip = new ToolTip();
 
         public Table()
         {
@@ -22,6 +24,7 @@ namespace XPTable.Models
             MultiSelect = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             BackgroundColor = SystemColors.Window;
+            ShowCellToolTips = false;
             syncTimer.Interval = 200;
             syncTimer.Tick += (s, e) => SyncFromModel();
             syncTimer.Start();
@@ -41,15 +44,15 @@ namespace XPTable.Models
 
         public Renderers.DragDropRenderer DragDropRenderer { get; set; }
 
-        public bool EnableToolTips
-        {
-            get { return ShowCellToolTips; }
-            set { ShowCellToolTips = value; }
-        }
+        public bool EnableToolTips { get; set; }
 
         public bool GridLinesContrainedToData { get; set; }
 
-        public bool ToolTipShowAlways { get; set; }
+        public bool ToolTipShowAlways
+        {
+            get { return toolTip.ShowAlways; }
+            set { toolTip.ShowAlways = value; }
+        }
 
         public Font HeaderFont
         {
@@ -122,6 +125,15 @@ namespace XPTable.Models
             base.OnCellMouseDown(e);
         }
 
+        protected override void OnCellMouseEnter(DataGridViewCellEventArgs e)
+        {
+            base.OnCellMouseEnter(e);
+            if (EnableToolTips && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+            {
+                toolTip.SetToolTip(this, Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText);
+            }
+        }
+
         protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
             base.OnCellContentClick(e);
@@ -136,6 +148,7 @@ namespace XPTable.Models
             if (disposing)
             {
                 syncTimer.Dispose();
+                toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
