@@ -16,12 +16,7 @@ namespace CymeLio.Tests
             using (Box box = new Box("127.0.5.1", "Cam-5", "Nikon D750"))
             using (Lab lab = new Lab())
             {
-                lab.Click("addButton");
-                Lab.Answer<IPForm>(f =>
-                {
-                    Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.5.1";
-                    Lab.Child<Button>(f, "buttonOK").PerformClick();
-                });
+                lab.Add("127.0.5.1");
                 lab.WaitListening(1);
                 Lab.WaitFor(() => lab.Cell(0, 0) == "Cam-5" && lab.Cell(0, 2) == "Nikon D750");
                 Assert.Equal("Connected", lab.Cell(0, 7));

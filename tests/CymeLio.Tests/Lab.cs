@@ -227,6 +227,17 @@ namespace CymeLio.Tests
             ui.BeginInvoke((Action)(() => ((Button)Find(button)).PerformClick()));
         }
 
+        // Adds a box as a user does: Add, its IP, OK.
+        public void Add(string ip)
+        {
+            Click("addButton");
+            Answer<IPForm>(f =>
+            {
+                Child<TextBox>(f, "textBoxIP").Text = ip;
+                Child<Button>(f, "buttonOK").PerformClick();
+            });
+        }
+
         // Selects a row and clicks an item of its context menu, as a right click and a choice would.
         public void Menu(int row, string item)
         {

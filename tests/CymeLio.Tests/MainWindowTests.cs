@@ -58,12 +58,7 @@ namespace CymeLio.Tests
             using (Box box = new Box("127.0.3.1", "Cam-3"))
             using (Lab lab = new Lab())
             {
-                lab.Click("addButton");
-                Lab.Answer<IPForm>(f =>
-                {
-                    Lab.Child<TextBox>(f, "textBoxIP").Text = "127.0.3.1";
-                    Lab.Child<Button>(f, "buttonOK").PerformClick();
-                });
+                lab.Add("127.0.3.1");
                 lab.WaitListening(1);
                 Lab.WaitFor(() => lab.Cell(0, 0) == "Cam-3");
                 Assert.Contains("127.0.3.1", File.ReadAllText(Lab.ListFile));
