@@ -24,7 +24,7 @@ namespace CymeLio
 
         public static void delAppPath()
         {
-            Registry.CurrentUser.OpenSubKey("SOFTWARE", true).OpenSubKey("QuadaVel", true).DeleteValue("WindowClientPath");
+            Registry.CurrentUser.OpenSubKey("SOFTWARE", true).OpenSubKey("QuadaVel", true)?.DeleteValue("WindowClientPath", false);
         }
 
     }

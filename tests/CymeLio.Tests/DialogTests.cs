@@ -117,13 +117,22 @@ namespace CymeLio.Tests
                     });
                     Assert.Equal("1/125", current);
                     string[] failed = null;
+                    WaitingForm waiting = null;
                     Lab.WaitFor(() => Lab.Ui(() => Application.OpenForms.OfType<WaitingForm>().Any(w => Lab.Child<Button>(w, "buttonClose").Enabled)));
                     Lab.Answer<WaitingForm>(w =>
                     {
+                        waiting = w;
                         failed = Lab.Child<ListBox>(w, "listBoxFailed").Items.Cast<string>().ToArray();
                         Lab.Child<Button>(w, "buttonClose").PerformClick();
                     });
                     Assert.Equal(new[] { "Cam-15b: aperture not set" }, failed);
+                    // Started again, the waiting window lists only the failures of the new run.
+                    Lab.Ui(() =>
+                    {
+                        waiting.start();
+                        waiting.setShutterFailed("Cam-15a");
+                    });
+                    Lab.WaitFor(() => Lab.Ui(() => string.Join("|", Lab.Child<ListBox>(waiting, "listBoxFailed").Items.Cast<string>())) == "Cam-15a: shutter speed not set");
                     Assert.Contains("1/250", canon.Get("/configvalue/shutterspeed"));
                     Assert.Contains("1/250", nikon.Get("/configvalue/shutterspeed"));
                     Assert.Contains("f/8", canon.Get("/configvalue/aperture"));
@@ -153,6 +162,10 @@ namespace CymeLio.Tests
                     lab.ClickCell(0, 6);
                     Lab.AnswerMessage(DialogResult.OK);
                     Lab.WaitFor(() => key.GetValue("WindowClientPath") == null);
+                    // Forgetting a path that is not saved, or whose key is gone, is no error.
+                    Common.delAppPath();
+                    Registry.CurrentUser.DeleteSubKeyTree("Software\\QuadaVel");
+                    Common.delAppPath();
                 }
             }
         }

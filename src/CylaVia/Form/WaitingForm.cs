@@ -21,6 +21,7 @@ namespace CymeLio
             lock (lockObj)
             {
                 failures.Clear();
+                listBoxFailed.Items.Clear();
                 processing = "";
                 finished = false;
             }
