@@ -397,22 +397,35 @@ namespace CymeLio
 			long contentLength = httpWebResponse.ContentLength;
 			long num3 = 0L;
 			string text = "";
-			for (;;)
+			try
 			{
-				int num4 = binaryReader.Read(array, 0, num2);
-				if (num4 == 0)
+				for (;;)
 				{
-					break;
+					int num4 = binaryReader.Read(array, 0, num2);
+					if (num4 == 0)
+					{
+						// Mono ends the stream without an error when the box breaks off.
+						if (contentLength > 0L && num3 < contentLength)
+						{
+							throw new EndOfStreamException();
+						}
+						break;
+					}
+					memoryStream.Write(array, 0, num4);
+					num3 += (long)num4;
+					if (progressHandler != null)
+					{
+						ProgressArgs progressArgs = new ProgressArgs();
+						text = (num3 * 100L / contentLength).ToString();
+						progressArgs.Progress = text;
+						progressHandler(sender, progressArgs);
+					}
 				}
-				memoryStream.Write(array, 0, num4);
-				num3 += (long)num4;
-				if (progressHandler != null)
-				{
-					ProgressArgs progressArgs = new ProgressArgs();
-					text = (num3 * 100L / contentLength).ToString();
-					progressArgs.Progress = text;
-					progressHandler(sender, progressArgs);
-				}
+			}
+			catch (Exception)
+			{
+				RestApis.semaphore.Release();
+				throw;
 			}
 			if (progressHandler != null)
 			{
@@ -434,13 +447,22 @@ namespace CymeLio
 			}
 			try
 			{
-				FileStream fileStream = File.OpenWrite(destName + ".tmp");
+				FileStream fileStream = File.Create(destName + ".tmp");
 				fileStream.Write(memoryStream.ToArray(), 0, (int)memoryStream.Length);
 				fileStream.Close();
 				File.Move(destName + ".tmp", destName);
 			}
 			catch (Exception)
 			{
+				if (completeHandler != null)
+				{
+					MsgArgs msgArgs4 = new MsgArgs("");
+					msgArgs4.Result = false;
+					msgArgs4.Msg = srcName;
+					completeHandler(sender, msgArgs4);
+				}
+				RestApis.semaphore.Release();
+				return false;
 			}
 			RestApis.semaphore.Release();
 			return true;

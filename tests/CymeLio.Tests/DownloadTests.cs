@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Microsoft.Win32;
 using Xunit;
@@ -12,6 +15,8 @@ namespace CymeLio.Tests
         {
             Lab.Reset();
         }
+
+        private const string Photo = "/store_00010001/DCIM/100CANON/";
 
         private static bool Received(string folder, string name)
         {
@@ -26,11 +31,43 @@ namespace CymeLio.Tests
                 new DeviceList().TakePicByUDP();
                 Lab.WaitFor(() => box.Count("file_added") == 2);
                 Lab.Save(box);
+                Registry.CurrentUser.CreateSubKey("Software\\CymeLio\\CymeLio").SetValue("maxdownload", 3);
                 using (Lab lab = new Lab())
                 {
                     Lab.WaitFor(() => Received(box.Folder, "IMG_0001.JPG") && Received(box.Folder, "IMG_0001.CR2"));
                 }
+                // A photo that cannot be saved, as its name is taken, is reported and returned as failed.
+                string jpg = Path.Combine(box.Folder, "IMG_0001.JPG");
+                MsgArgs done = null;
+                Assert.False(RestApis.HttpDownloadImage("http://" + box.Ip, Uri.EscapeDataString(Photo + "IMG_0001.CR2"), jpg, "", null, null, (s, a) => done = (MsgArgs)a));
+                Assert.False(done.Result);
+                // Once the name is free, the photo is saved whole, over the longer .tmp that the failure left.
+                File.Delete(jpg);
+                Assert.True(RestApis.HttpDownloadImage("http://" + box.Ip, Uri.EscapeDataString(Photo + "IMG_0001.JPG"), jpg, "", null, null, null));
+                Assert.Equal(20000, new FileInfo(jpg).Length);
             }
+            // A box that breaks off in the middle of a photo, as often as downloads may run at once: each gives its place back.
+            TcpListener breaking = new TcpListener(IPAddress.Loopback, 0);
+            breaking.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)breaking.LocalEndpoint).Port;
+            for (int i = 0; i < 3; i++)
+            {
+                breaking.AcceptTcpClientAsync().ContinueWith(t =>
+                {
+                    using (TcpClient client = t.Result)
+                    {
+                        NetworkStream stream = client.GetStream();
+                        stream.Read(new byte[4096], 0, 4096);
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n");
+                        stream.Write(head, 0, head.Length);
+                        stream.Write(new byte[2000], 0, 2000);
+                    }
+                });
+                Assert.ThrowsAny<Exception>(() => RestApis.HttpDownloadImage(url, "IMG_0001.JPG", Path.Combine(Lab.NewFolder(), "IMG_0001.JPG"), "", null, null, null));
+            }
+            breaking.Stop();
+            Assert.True(RestApis.semaphore.WaitOne(0));
+            RestApis.semaphore.Release();
         }
 
         [Fact]
