@@ -110,7 +110,7 @@ namespace CymeLio
 
         private void OnPingCompleted(object sender, PingCompletedEventArgs args)
         {
-            if (args.Reply.Status == IPStatus.Success && !Connected)
+            if (args.Reply != null && args.Reply.Status == IPStatus.Success && !Connected)
                 Connect(IP);
         }
 
@@ -171,7 +171,7 @@ namespace CymeLio
         {
             MsgArgs arg = (MsgArgs)args;
             var msg = Uri.UnescapeDataString(arg.Msg);
-            DownloadList.Remove(arg.Msg);
+            DownloadList.Remove(msg);
             String filename = Path.GetFileName(msg);
             if (arg.Result)
             {
@@ -594,7 +594,7 @@ namespace CymeLio
                     if (!CheckFormatMatched(destName))
                         return;
 
-                    if (!DownloadList.Contains(fullname))
+                    if (!DownloadList.Contains(filename.ToString()))
                     {
 
                         Status = String.Format(Lauguage.getResource().GetString("Rest_Download_Params"), name);

@@ -488,6 +488,7 @@ namespace CymeLio
 				MsgArgs msgArgs = new MsgArgs("takepic/false");
 				if (res.StatusCode == HttpStatusCode.OK)
 				{
+					msgArgs.Result = true;
 					msgArgs.Msg = Lauguage.getResource().GetString("Rest_Capture_Successful");
 				}
 				else

@@ -86,6 +86,10 @@ function route(req, res, body) {
   if (url === '/camera') {
     return plugged ? send(res, 200, { model }) : send(res, 500, { message: 'camera not connected' });
   }
+  if (url.startsWith('/takepic/')) {
+    setTimeout(takePicture, 500);
+    return send(res, 200, {});
+  }
   if (url === '/tethertimer') {
     return send(res, 200, { status: 'true' });
   }

@@ -107,6 +107,16 @@ namespace CymeLio.Tests
                     {
                         Lab.WaitFor(() => Received(box.Folder, "IMG_0001.JPG") && Received(box.Folder, "IMG_0001.CR2"));
                     }
+                    // The JPG announced again, after the CR2: it is not downloaded again.
+                    Device dev = lab.Devices.deviceList.Find(d => d.IP == first.Ip);
+                    Lab.Socket(dev).Listeners("file_added")[0].Call(Photo + "IMG_0001.JPG");
+                    Thread.Sleep(1000);
+                    Assert.Equal(1, first.Count("IMG_0001.JPG -> 200"));
+                    // Taken through the REST API, the picture is reported as taken.
+                    MsgArgs taken = null;
+                    RestApis.TakePicAsync(dev.baseUrl, "", (s, a) => taken = (MsgArgs)a);
+                    Lab.WaitFor(() => taken != null);
+                    Assert.True(taken.Result);
                 }
             }
         }

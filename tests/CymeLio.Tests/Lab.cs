@@ -295,8 +295,14 @@ namespace CymeLio.Tests
             // The program's process would end here: the sockets of its boxes end with it.
             foreach (Device dev in Devices.deviceList)
             {
-                ((Quobject.SocketIoClientDotNet.Client.Socket)typeof(Device).GetField("socket", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dev)).Close();
+                Socket(dev).Close();
             }
+        }
+
+        // The socket.io connection of a box, as Device.Connect made it.
+        public static Quobject.SocketIoClientDotNet.Client.Socket Socket(Device dev)
+        {
+            return (Quobject.SocketIoClientDotNet.Client.Socket)typeof(Device).GetField("socket", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dev);
         }
     }
 }
