@@ -16,9 +16,9 @@ namespace CymeLio
 		[STAThread]
 		private static void Main()
 		{
-			bool flag;
-			Mutex mutex = new Mutex(true, Application.ProductName, out flag);
-			if (!flag)
+			bool createdNew;
+			Mutex mutex = new Mutex(true, Application.ProductName, out createdNew);
+			if (!createdNew)
 			{
 				MessageBox.Show(null, "RALLATOR Receive正在运行中...", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				Application.Exit();
@@ -40,17 +40,17 @@ namespace CymeLio
 
 		private static void SetTrace()
 		{
-			string text = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CymeLio");
-			if (!Directory.Exists(text))
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CymeLio");
+			if (!Directory.Exists(folder))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(folder);
 			}
-			string text2 = Path.Combine(text, "cymelio_log.txt");
-			if (File.Exists(text2) && new FileInfo(text2).Length > 200000L)
+			string logFile = Path.Combine(folder, "cymelio_log.txt");
+			if (File.Exists(logFile) && new FileInfo(logFile).Length > 200000L)
 			{
-				File.Delete(text2);
+				File.Delete(logFile);
 			}
-			Trace.Listeners.Add(new TextWriterTraceListener(text2));
+			Trace.Listeners.Add(new TextWriterTraceListener(logFile));
 			Trace.AutoFlush = true;
 		}
 	}
@@ -113,13 +113,8 @@ namespace CymeLio
 		public override void Write(byte[] array, int offset, int count)
 		{
 			base.Write(array, offset, count);
-			this.CurrentSize += (long)count;
-			EventHandler progress = this.Progress;
-			if (progress == null)
-			{
-				return;
-			}
-			progress(this, EventArgs.Empty);
+			this.CurrentSize += count;
+			this.Progress?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
@@ -140,8 +135,8 @@ namespace CymeLio
 					{
 						try
 						{
-							string text = JObject.Parse(res.Content)["message"].ToString();
-							return Lauguage.getResource().GetString("Rest_GetData_Error") + text;
+							string message = JObject.Parse(res.Content)["message"].ToString();
+							return Lauguage.getResource().GetString("Rest_GetData_Error") + message;
 						}
 						catch
 						{
@@ -178,15 +173,15 @@ namespace CymeLio
 			long imageSize = 100000L;
 			if (!replace)
 			{
-				string text = localName;
-				int num = 1;
-				while (File.Exists(text))
+				string freeName = localName;
+				int number = 1;
+				while (File.Exists(freeName))
 				{
-					text = Path.GetFileNameWithoutExtension(localName) + num.ToString() + Path.GetExtension(localName);
-					text = Path.Combine(Path.GetDirectoryName(localName), text);
-					num++;
+					freeName = Path.GetFileNameWithoutExtension(localName) + number.ToString() + Path.GetExtension(localName);
+					freeName = Path.Combine(Path.GetDirectoryName(localName), freeName);
+					number++;
 				}
-				localName = text;
+				localName = freeName;
 			}
 			RestClient restClient = new RestClient(baseUrl);
 			RestRequest restRequest = new RestRequest("image/" + fileName);
@@ -351,21 +346,21 @@ namespace CymeLio
 			HttpWebResponse httpWebResponse = null;
 			MemoryStream memoryStream = new MemoryStream();
 			RestApis.ForceCanonicalPathAndQuery(uri);
-			int num = 0;
-			while (num <3 )
+			int attempt = 0;
+			while (attempt <3 )
 			{
 				try
 				{
 					HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
 					httpWebRequest.Credentials = new NetworkCredential("QuadaVel", accessPwd);
 					httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-					num = 3;
+					attempt = 3;
 				}
 				catch (Exception)
 				{
-					num++;
+					attempt++;
 					Thread.Sleep(1000);
-					if (num == 3)
+					if (attempt == 3)
 					{
 						RestApis.semaphore.Release();
 						if (completeHandler != null)
@@ -383,41 +378,39 @@ namespace CymeLio
 			{
 				if (completeHandler != null)
 				{
-					MsgArgs msgArgs2 = new MsgArgs("");
-					msgArgs2.Result = false;
-					msgArgs2.Msg = srcName;
-					completeHandler(sender, msgArgs2);
+					MsgArgs msgArgs = new MsgArgs("");
+					msgArgs.Result = false;
+					msgArgs.Msg = srcName;
+					completeHandler(sender, msgArgs);
 				}
 				RestApis.semaphore.Release();
 				return false;
 			}
 			BinaryReader binaryReader = new BinaryReader(httpWebResponse.GetResponseStream());
-			int num2 = 1024;
-			byte[] array = new byte[num2];
+			int bufferSize = 1024;
+			byte[] buffer = new byte[bufferSize];
 			long contentLength = httpWebResponse.ContentLength;
-			long num3 = 0L;
-			string text = "";
+			long received = 0L;
 			try
 			{
 				for (;;)
 				{
-					int num4 = binaryReader.Read(array, 0, num2);
-					if (num4 == 0)
+					int read = binaryReader.Read(buffer, 0, bufferSize);
+					if (read == 0)
 					{
 						// Mono ends the stream without an error when the box breaks off.
-						if (contentLength > 0L && num3 < contentLength)
+						if (contentLength > 0L && received < contentLength)
 						{
 							throw new EndOfStreamException();
 						}
 						break;
 					}
-					memoryStream.Write(array, 0, num4);
-					num3 += (long)num4;
+					memoryStream.Write(buffer, 0, read);
+					received += read;
 					if (progressHandler != null)
 					{
 						ProgressArgs progressArgs = new ProgressArgs();
-						text = (num3 * 100L / contentLength).ToString();
-						progressArgs.Progress = text;
+						progressArgs.Progress = (received * 100L / contentLength).ToString();
 						progressHandler(sender, progressArgs);
 					}
 				}
@@ -429,16 +422,16 @@ namespace CymeLio
 			}
 			if (progressHandler != null)
 			{
-				ProgressArgs progressArgs2 = new ProgressArgs();
-				progressArgs2.Progress = "100";
-				progressHandler(sender, progressArgs2);
+				ProgressArgs progressArgs = new ProgressArgs();
+				progressArgs.Progress = "100";
+				progressHandler(sender, progressArgs);
 			}
 			if (completeHandler != null)
 			{
-				MsgArgs msgArgs3 = new MsgArgs("");
-				msgArgs3.Result = true;
-				msgArgs3.Msg = srcName;
-				completeHandler(sender, msgArgs3);
+				MsgArgs msgArgs = new MsgArgs("");
+				msgArgs.Result = true;
+				msgArgs.Msg = srcName;
+				completeHandler(sender, msgArgs);
 			}
 			if (memoryStream.Length < 512L)
 			{
@@ -456,10 +449,10 @@ namespace CymeLio
 			{
 				if (completeHandler != null)
 				{
-					MsgArgs msgArgs4 = new MsgArgs("");
-					msgArgs4.Result = false;
-					msgArgs4.Msg = srcName;
-					completeHandler(sender, msgArgs4);
+					MsgArgs msgArgs = new MsgArgs("");
+					msgArgs.Result = false;
+					msgArgs.Msg = srcName;
+					completeHandler(sender, msgArgs);
 				}
 				RestApis.semaphore.Release();
 				return false;
@@ -507,9 +500,9 @@ namespace CymeLio
 		private static void ForceCanonicalPathAndQuery(Uri uri)
 		{
 			string pathAndQuery = uri.PathAndQuery;
-			ulong num = (ulong)typeof(Uri).GetField("m_Flags", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(uri);
-			num &= ~0x30UL;
-			typeof(Uri).GetField("m_Flags", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(uri, num);
+			ulong flags = (ulong)typeof(Uri).GetField("m_Flags", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(uri);
+			flags &= ~0x30UL;
+			typeof(Uri).GetField("m_Flags", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(uri, flags);
 		}
 
 		public static void GetNewImagesListAsync(string baseUrl, string accessPwd, EventHandler handler = null)
@@ -569,7 +562,7 @@ namespace CymeLio
 			RestRequest restRequest = new RestRequest("configvalue\\" + configName);
 			restRequest.Timeout = 20000;
 			restRequest.Credentials = new NetworkCredential("QuadaVel", accessPwd);
-			RestResponse restResponse = (RestResponse)restClient.Execute(restRequest);
+			IRestResponse restResponse = restClient.Execute(restRequest);
 			if (restResponse.StatusCode == HttpStatusCode.OK)
 			{
 				try
@@ -597,7 +590,7 @@ namespace CymeLio
 			restRequest.Credentials = new NetworkCredential("QuadaVel", accessPwd);
 			string text = "{\"name\":\"" + name + "\",\"value\":\"" + value + "\"}";
 			restRequest.AddParameter("application/json", text, ParameterType.RequestBody);
-			RestResponse restResponse = (RestResponse)restClient.Execute(restRequest);
+			IRestResponse restResponse = restClient.Execute(restRequest);
 			if (name == "autofocusdrive")
 			{
 				return;
