@@ -149,7 +149,7 @@ namespace CymeLio
 
                 Byte[] bytes = new byte[client.ReceiveBufferSize];
                 
-                int bytesRead = stream.Read(bytes, 0, (int)client.ReceiveBufferSize);
+                int bytesRead = stream.Read(bytes, 0, client.ReceiveBufferSize);
 
             }
             catch (Exception e)
@@ -579,8 +579,7 @@ namespace CymeLio
                     String destName = null;
                     if ((subFolderOption == null) || (subFolderOption == "no"))
                     {
-                        destName = name;
-                        destName = GetDestName(destName);
+                        destName = GetDestName(name);
 
                     }
                     else

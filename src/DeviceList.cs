@@ -103,9 +103,8 @@ namespace CymeLio
                     dev.SSID = serv.Name;
                     dev.IP = serv.Ext;
                     dev.RecievingPath = DeviceList.DefaultPath;
-                    var tmpIp = dev.IP;
-                    if (tmpIp.Contains(",")) {
-                        var ipAry = tmpIp.Split(new char[] { ',' });
+                    if (dev.IP.Contains(",")) {
+                        var ipAry = dev.IP.Split(new char[] { ',' });
                         dev.IP = ipAry[ipAry.Length - 1];
 
 
@@ -137,9 +136,9 @@ namespace CymeLio
             dev.IP = ip;
             dev.SSID = ssid;
 
-            foreach (Device index in deviceList)
+            foreach (Device existing in deviceList)
             {
-                if (index.IP == ip)
+                if (existing.IP == ip)
                     return null;
             }
 

@@ -63,7 +63,6 @@ namespace CymeLio
                     }
                     string msg = Lauguage.getResource().GetString("MainForm_Open_Params");
                     row.Cells[4].Text = String.Format(msg, (int)row.Cells[4].Data/2);
-                    Device dev = (Device)row.Cells[0].Data;
                 }
             }
             catch (Exception ex)
@@ -669,14 +668,14 @@ namespace CymeLio
                         MessageBox.Show(Lauguage.getResource().GetString("MainForm_OpenCameraParam_Error"));
                         return;
                     }
-                    shutterConfig = Helper.GetConfigValue((JObject)ar.Object, "shutterspeed");
-                    apertureConfig = Helper.GetConfigValue((JObject)ar.Object, "aperture");
+                    shutterConfig = Helper.GetConfigValue(ar.Object, "shutterspeed");
+                    apertureConfig = Helper.GetConfigValue(ar.Object, "aperture");
                     apertureTag = "aperture";
                     if (apertureConfig != null)
                     {
                         break;
                     }
-                    apertureConfig = Helper.GetConfigValue((JObject)ar.Object, "f-number");
+                    apertureConfig = Helper.GetConfigValue(ar.Object, "f-number");
                     apertureTag = "f-number";
                     break;
                 }
